@@ -16,6 +16,9 @@ public class MoonCollision : MonoBehaviour
     private GameObject moonExplosionShockwaveObject;
     public GameObject moonExplosionShockwavePrefab;
 
+    // Set once the moon is hit, as a second enemy can touch it in the same step, before Destroy
+    // takes effect.
+    private bool isMoonDestroyed = false;
 
     void Start()
     {
@@ -26,7 +29,7 @@ public class MoonCollision : MonoBehaviour
     private void OnTriggerEnter2D(Collider2D collision)
     {
         /// Response when a Missile / UFO Collides with Moon
-        if (collision.gameObject.tag == "missileEnemy" || collision.gameObject.tag == "ufo")
+        if ((collision.gameObject.tag == "missileEnemy" || collision.gameObject.tag == "ufo") && isMoonDestroyed == false)
         {
             moonExplosionEffectObject = Instantiate(moonExplosionEffectPrefab, this.gameObject.transform.position, Quaternion.identity);
             moonExplosionShockwaveObject = Instantiate(moonExplosionShockwavePrefab, this.gameObject.transform.position, Quaternion.identity);
@@ -67,6 +70,7 @@ public class MoonCollision : MonoBehaviour
 
     private void DestroyMoon()
     {
+        isMoonDestroyed = true;
         Destroy(this.gameObject);
     }
 }

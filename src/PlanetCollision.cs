@@ -51,6 +51,12 @@ public class PlanetCollision : MonoBehaviour
 
     public void DestroyPlanet()
     {
+        // A second enemy can reach the planet in the same step, before Destroy takes effect.
+        if (gameplayManagerObject.GetComponent<GameplayManager>().isPlanetDestroyed == true)
+        {
+            return;
+        }
+
         // The offset of -2 on z puts the explosion in front of the planet sprite, so the planet
         // does not hide it.
         Vector3 explosionPosition = this.transform.position + new Vector3(0, 0, -2);

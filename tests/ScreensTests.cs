@@ -11,8 +11,10 @@ public class ScreensTests : GameTest
     {
         PlayerPrefs.SetInt("RecordScore", 420);
         Load("TitleScene");
+        Find<Text>("TitleText").color = new Color(0.6f, 0.6f, 0.8f, 0.5f);
         Engine.RunFrame();
         Assert.Equal("420", Find<Text>("RecordScoreText").text);
+        Assert.Equal(0.5f, Find<Text>("TitleText").color.a);
 
         Commands.Execute("press StartButton");
         Assert.Equal("TitleScene", SceneManager.GetActiveScene().name);
