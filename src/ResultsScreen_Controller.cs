@@ -39,9 +39,9 @@ public class ResultsScreen_Controller : MonoBehaviour {
             PlayerPrefs.SetFloat("RecordTime", gameSetup.gameRecordTime);
         }
 
-                // Time is rounded to a whole number for the analytics report; scores are sent as
-                // they are.
-                GameObject.FindWithTag("AnalyticsManager").GetComponent<AnalyticsManager>().ReportGameResults(gameSetup.gameFinalScore, gameSetup.gameFinalWave, Mathf.RoundToInt(gameSetup.gameFinalTime));
+        // Time is rounded to a whole number for the analytics report; scores are sent as
+        // they are.
+        GameObject.FindWithTag("AnalyticsManager").GetComponent<AnalyticsManager>().ReportGameResults(gameSetup.gameFinalScore, gameSetup.gameFinalWave, Mathf.RoundToInt(gameSetup.gameFinalTime));
         SendScoresToPortalLeaderboards();
     }
 

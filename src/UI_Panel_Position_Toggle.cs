@@ -24,7 +24,7 @@ public class UI_Panel_Position_Toggle : MonoBehaviour {
         onScreenPosition = gameObject.GetComponent<RectTransform>().localPosition;
         // The off-screen point is the start position moved moveDistance along the slide direction,
         // turned into this transform's orientation.
-        offScreenPosition = (gameObject.GetComponent<RectTransform>().localPosition) + (this.transform.TransformDirection(slideDirectionVector) * moveDistance); ;
+        offScreenPosition = (gameObject.GetComponent<RectTransform>().localPosition) + (this.transform.TransformDirection(slideDirectionVector) * moveDistance);
         // Panels begin off screen, so they must be toggled once to appear.
         gameObject.GetComponent<RectTransform>().localPosition = offScreenPosition;
     }
